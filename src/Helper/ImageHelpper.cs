@@ -1,0 +1,75 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading.Tasks;
+using System.Windows;
+
+namespace LabelingApp.Helper
+{
+    public class ImageHelpper
+    {
+        /// <summary>
+        /// Reads an image into a byte array with no row padding. iwI, ihI and stride return the
+        /// width, the height and the packed row length. If the file is missing or any step fails,
+        /// it returns a zero buffer sized from the width and height passed in.
+        /// </summary>
+        public static byte[] ImageToBuffer(string pathImage, ref int iwI, ref int ihI, ref int stride)
+        {
+            if (!File.Exists(pathImage))
+            {
+                MessageBox.Show($"Load Image.\nCan Not load image", "Update Image", MessageBoxButton.OK, MessageBoxImage.Information);
+                return new byte[iwI * ihI];
+            }
+            try
+            {
+                Stopwatch time = new Stopwatch();
+                time.Start();
+                FileStream fs = new FileStream(pathImage, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                Bitmap bmpBuffer = new Bitmap(fs);
+                Rectangle rect = new Rectangle(0, 0, bmpBuffer.Width, bmpBuffer.Height);
+                BitmapData bmpData = bmpBuffer.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadOnly, bmpBuffer.PixelFormat);
+                // Bytes per pixel, estimated from the stride by integer division. For example,
+                // width 100 and stride 300 give 3.
+                int channels = bmpData.Stride / bmpData.Width;
+                IntPtr ptr = bmpData.Scan0;
+                iwI = bmpBuffer.Width;
+                stride = iwI * channels;
+                ihI = bmpBuffer.Height;
+                byte[] bufferCamera = new byte[stride * ihI];
+                //--> padding size 
+                if (bmpData.Stride - (bmpData.Width * channels) != 0)
+                {
+                    byte[] temp;
+                    int bmpStride = bmpData.Stride;
+                    int bmpWidth = bmpData.Width;
+                    temp = new byte[bmpData.Stride * bmpData.Height];
+                    Marshal.Copy(ptr, temp, 0, temp.Length);
+                    Parallel.For(0, ihI, i =>
+                    {
+                        Array.Copy(temp, (i * bmpStride), bufferCamera, (i * bmpWidth * channels), (bmpWidth * channels));
+                    });
+                }
+                else
+                {
+                    Marshal.Copy(ptr, bufferCamera, 0, bufferCamera.Length);
+                }
+                // The bits are unlocked before the bitmap is disposed. The stream is disposed last
+                // because the Bitmap reads from it while it is alive.
+                bmpBuffer.UnlockBits(bmpData);
+                bmpBuffer.Dispose();
+                fs.Dispose();
+                time.Stop();
+                return bufferCamera;
+
+            }
+            catch (Exception)
+            {
+                return new byte[iwI * ihI];
+
+            }
+        }
+    }
+}

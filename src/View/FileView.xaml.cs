@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+
+namespace LabelingApp.View
+{
+    /// <summary>
+    /// Interaction logic for FileView.xaml
+    /// </summary>
+    public partial class FileView : UserControl
+    {
+        /// <summary>
+        /// Builds the lstview list declared in the XAML.
+        /// </summary>
+        public FileView()
+        {
+            InitializeComponent();
+        }
+    }
+}
