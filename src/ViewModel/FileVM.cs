@@ -1,4 +1,3 @@
-using LabelingApp.Commands;
 using LabelingApp.Model;
 using LabelingApp.View;
 using System;

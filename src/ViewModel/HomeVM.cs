@@ -3,7 +3,6 @@ using LabelingApp.View;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows;
-using LabelingApp.Commands;
 using System;
 using Xceed.Wpf.AvalonDock.Layout;
 using Application = System.Windows.Forms.Application;

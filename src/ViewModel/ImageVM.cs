@@ -1,4 +1,3 @@
-using LabelingApp.Commands;
 using LabelingApp.Helper;
 using LabelingApp.Model;
 using System;
