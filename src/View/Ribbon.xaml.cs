@@ -19,6 +19,12 @@ namespace LabelingApp.View
 
         }
 
+        private void btn_rectangle_Checked(object sender, RoutedEventArgs e) => ConfigApp.ActionSetModeLabel?.Invoke(ConfigApp.MODELABEL.RECTANGLE);
+
+        private void btn_polygon_Checked(object sender, RoutedEventArgs e) => ConfigApp.ActionSetModeLabel?.Invoke(ConfigApp.MODELABEL.POLYGON);
+
+        private void cbxImageFormat_SelectionChanged(object sender, SelectionChangedEventArgs e) => (DataContext as RibbonVM).SelectionChangedCmd.Execute(cbxImageFormat.SelectedItem);
+
 
 
 
