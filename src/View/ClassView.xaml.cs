@@ -1,3 +1,4 @@
+using LabelingApp.ViewModel;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -15,5 +16,7 @@ namespace LabelingApp.View
         {
             InitializeComponent();
         }
+
+        private void lvClass_SelectionChanged(object sender, SelectionChangedEventArgs e) => (DataContext as ClassesVM).SelectionChangedCmd.Execute(lvClass);
     }
 }

@@ -1,3 +1,4 @@
+using LabelingApp.ViewModel;
 using System.Windows.Controls;
 
 namespace LabelingApp.View
@@ -14,5 +15,7 @@ namespace LabelingApp.View
         {
             InitializeComponent();
         }
+
+        private void lstview_SelectionChanged(object sender, SelectionChangedEventArgs e) => (DataContext as FileVM).SelectionChangedCmd.Execute(lstview);
     }
 }

@@ -17,6 +17,8 @@ namespace LabelingApp.View
             this.InitializeComponent();
         }
 
+        private void Rectangle_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e) => ((sender as FrameworkElement).DataContext as ShapeModel).MouseDowRectCmd.Execute(sender);
+
         /// <summary>
         /// Static hook, so whichever overlay assigns it last receives the shapes.
         /// </summary>
