@@ -134,8 +134,7 @@ namespace LabelingApp.ViewModel
             trainingPaneGroup = new LayoutDocumentPaneGroup();
             trainingPaneGroup.DockMinWidth = screenWidth / 12;
             trainingPaneGroup.DockWidth = new GridLength(screenWidth / 12);
-            // The training panel is built with half the screen height, but InitUI never adds it to
-            // the layout.
+            // The training panel gets half the screen height; InitUI stacks it under the class panel.
             trainingPaneGroup.DockMinHeight = screenHeight/2;
             trainingPaneGroup.DockHeight = new GridLength(screenHeight / 2);
 
@@ -202,6 +201,7 @@ namespace LabelingApp.ViewModel
             LayoutPanel layoutPanelChild = new LayoutPanel();
             layoutPanelChild.Orientation = Orientation.Vertical;
             layoutPanelChild.Children.Add(classPaneGroup);
+            layoutPanelChild.Children.Add(trainingPaneGroup);
 
             // Child order sets left-to-right order in the horizontal root panel.
             layoutPanel.Children.Add(imagePanelGroup);

@@ -65,7 +65,7 @@ namespace LabelingApp.ViewModel
         public ObservableCollection<string> deviceSource;
 
         /// <summary>
-        /// Unlike the other sources, this has no default list and stays null until it is assigned.
+        /// Filled by LoadDevice, from the constructor, with the devices a training run takes.
         /// </summary>
         public ObservableCollection<string> DeviceSource
         {
@@ -79,6 +79,7 @@ namespace LabelingApp.ViewModel
 
         public TrainingParamVM()
         {
+            LoadDevice();
             // A null parameter, such as a cleared selection, is ignored.
             BatchSizeChangeCmd = new RelayCommand<object>(p => true, p =>
             {
@@ -102,9 +103,12 @@ namespace LabelingApp.ViewModel
                     ConfigApp.ActionSetDevice?.Invoke(p.ToString());
             });
         }
+        /// <summary>
+        /// The CPU, or the first GPU by its index.
+        /// </summary>
         public void LoadDevice()
         {
-            
+            DeviceSource = new ObservableCollection<string>() { "cpu", "0" };
         }
     }
 }
