@@ -76,8 +76,8 @@ namespace LabelingApp
             Brushes.DeepSkyBlue,
             Brushes.Brown };//11 mau
         /// <summary>
-        /// Counts classes for colour picking; set from the file length on load and lowered on
-        /// delete.
+        /// Counts classes for colour picking; set from the file length on load, raised on add and
+        /// lowered on delete.
         /// </summary>
         public static int NumClass = 0;
 

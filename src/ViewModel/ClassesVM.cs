@@ -92,8 +92,11 @@ namespace LabelingApp.ViewModel
                     // Decremented before removal; AddClass picks the new colour from this count,
                     // so it must track the list size.
                     ConfigApp.NumClass--;
-                    ImageVM.DeleteClass?.Invoke(selectedItem.ClassName);
+                    // The name is taken first: the removal clears selectedItem through
+                    // SelectionChanged. The class file is saved after the removal.
+                    var className = selectedItem.ClassName;
                     ClassSource.Remove(selectedItem);
+                    ImageVM.DeleteClass?.Invoke(className);
                 }
             });
             this.SelectionChangedCmd = new RelayCommand<object>((p) => { return true; }, (p) =>
@@ -130,11 +133,12 @@ namespace LabelingApp.ViewModel
             {
                 ClassSource.Clear();
                 DirectoryInfo directoryInfo = new DirectoryInfo(pathFile);
+                // Set even when the folder has no classes.txt, so its classes are saved with it.
+                ConfigApp.PathClassed = Path.Combine(pathFile, "classes.txt");
                 // Only the first classes.txt in the folder is read; the loop stops at the break.
                 foreach (var file in directoryInfo.GetFiles("classes.txt"))
                 {
 
-                    ConfigApp.PathClassed = file.FullName;
                     string[] lines = System.IO.File.ReadAllLines(file.FullName);
                    
                     ConfigApp.NumClass = lines.Length;
@@ -227,6 +231,7 @@ namespace LabelingApp.ViewModel
             };
 
             ClassSource.Add(classInfo);
+            ConfigApp.NumClass++;
         }
     }
 }

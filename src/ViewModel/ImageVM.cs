@@ -255,15 +255,15 @@ namespace LabelingApp.ViewModel
                     
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
-                        // Uses whole bytes per pixel: below 2 loads Gray16 data, otherwise Bgr24;
-                        // the palette is only needed by indexed formats.
+                        // Uses whole bytes per pixel: 1 loads Gray8 data, 3 Bgr24 and 4 Bgr32; the
+                        // palette is only needed by indexed formats.
                         if (stride/imageWidth<=1)
                         {
-                            btmSource = BitmapSource.Create(imageWidth, imageHeight, dpi, dpi, System.Windows.Media.PixelFormats.Gray16, BitmapPalettes.Gray256, bufferTempory, stride);
+                            btmSource = BitmapSource.Create(imageWidth, imageHeight, dpi, dpi, System.Windows.Media.PixelFormats.Gray8, BitmapPalettes.Gray256, bufferTempory, stride);
                         }
                         else
                         {
-                            btmSource = BitmapSource.Create(imageWidth, imageHeight, dpi, dpi, System.Windows.Media.PixelFormats.Bgr24, BitmapPalettes.Gray256, bufferTempory, stride);
+                            btmSource = BitmapSource.Create(imageWidth, imageHeight, dpi, dpi, stride / imageWidth == 4 ? System.Windows.Media.PixelFormats.Bgr32 : System.Windows.Media.PixelFormats.Bgr24, BitmapPalettes.Gray256, bufferTempory, stride);
                         }
                         
                     }));
@@ -300,11 +300,11 @@ namespace LabelingApp.ViewModel
                         ColorSelectShape = rect.ColorSelectShape,
                     };
                     OverlayShapeVM.VisibleSelectShape = Visibility.Visible;
-                    // The index is taken before removal so the same position can be dropped from
-                    // the file's shape list.
+                    // The same position is dropped from the file's shape list first: when that list
+                    // is OverlayShapes itself, the Remove below then finds nothing.
                     int rectIndex = OverlayShapeVM.OverlayShapes.IndexOf(rect);
-                    OverlayShapeVM.OverlayShapes.Remove(rect);
                     FileVM.ActionDeleteOverlay?.Invoke(rectIndex);
+                    OverlayShapeVM.OverlayShapes.Remove(rect);
                 }
             );
 
@@ -325,9 +325,12 @@ namespace LabelingApp.ViewModel
             {
                 ClassesVM.SaveClassTxt?.Invoke(null);
             };
+            // The box being edited is already out of OverlayShapes and of the label, so deleting
+            // it is dropping it.
             ActionDeleteOverlay = (object obj) =>
             {
-
+                OverlayShapeVM.SelectedShape = null;
+                OverlayShapeVM.VisibleSelectShape = Visibility.Collapsed;
             };
         }
         #endregion
@@ -335,11 +338,10 @@ namespace LabelingApp.ViewModel
         #region---Load Old Overlay---
         public void LoadOldOerlay(string pathLabel)
         {
-            // With no label file the canvas is emptied so boxes from the previous image do not
-            // stay.
+            // The canvas is emptied first so boxes from the previous image do not stay.
+            OverlayShapeVM.OverlayShapes.Clear();
             if (!File.Exists(pathLabel))
             {
-                OverlayShapeVM.OverlayShapes.Clear();
                 return;
             }
           

@@ -38,7 +38,7 @@ namespace LabelingApp.ViewModel
             {
                 if (imageFromatSource == null)
                 {
-                    imageFromatSource = new ObservableCollection<string>() { "JPG", "PNG", "BMP", "JPGE" };
+                    imageFromatSource = new ObservableCollection<string>() { "JPG", "PNG", "BMP", "JPEG" };
                 }
                 return imageFromatSource;
             }
@@ -89,8 +89,8 @@ namespace LabelingApp.ViewModel
                         case "BMP":
                             ConfigApp.ActionSetImageFormat?.Invoke("*.bmp");
                             break;
-                        case "JPGE":
-                            ConfigApp.ActionSetImageFormat?.Invoke("*.jpge");
+                        case "JPEG":
+                            ConfigApp.ActionSetImageFormat?.Invoke("*.jpeg");
                             break;
                         default:
                             break;
