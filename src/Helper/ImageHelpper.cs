@@ -14,26 +14,30 @@ namespace LabelingApp.Helper
         /// <summary>
         /// Reads an image into a byte array with no row padding. iwI, ihI and stride return the
         /// width, the height and the packed row length. If the file is missing or any step fails,
-        /// it returns a zero buffer sized from the width and height passed in.
+        /// it returns a zero one-byte-per-pixel buffer sized from the width and height passed in.
         /// </summary>
         public static byte[] ImageToBuffer(string pathImage, ref int iwI, ref int ihI, ref int stride)
         {
             if (!File.Exists(pathImage))
             {
                 MessageBox.Show($"Load Image.\nCan Not load image", "Update Image", MessageBoxButton.OK, MessageBoxImage.Information);
+                stride = iwI;
                 return new byte[iwI * ihI];
             }
             try
             {
                 Stopwatch time = new Stopwatch();
                 time.Start();
-                FileStream fs = new FileStream(pathImage, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                Bitmap bmpBuffer = new Bitmap(fs);
+                using FileStream fs = new FileStream(pathImage, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                using Bitmap bmpBuffer = new Bitmap(fs);
                 Rectangle rect = new Rectangle(0, 0, bmpBuffer.Width, bmpBuffer.Height);
-                BitmapData bmpData = bmpBuffer.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadOnly, bmpBuffer.PixelFormat);
-                // Bytes per pixel, estimated from the stride by integer division. For example,
-                // width 100 and stride 300 give 3.
-                int channels = bmpData.Stride / bmpData.Width;
+                // Formats without 1, 3 or 4 whole bytes per pixel (1-, 4-, 16-, 48-, 64-bit) are
+                // read as 24-bit colour.
+                int bitsPerPixel = Image.GetPixelFormatSize(bmpBuffer.PixelFormat);
+                PixelFormat lockFormat = bitsPerPixel == 8 || bitsPerPixel == 24 || bitsPerPixel == 32 ? bmpBuffer.PixelFormat : PixelFormat.Format24bppRgb;
+                BitmapData bmpData = bmpBuffer.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadOnly, lockFormat);
+                // Bytes per pixel of the locked format; for example 24 bits give 3.
+                int channels = Image.GetPixelFormatSize(lockFormat) / 8;
                 IntPtr ptr = bmpData.Scan0;
                 iwI = bmpBuffer.Width;
                 stride = iwI * channels;
@@ -56,17 +60,16 @@ namespace LabelingApp.Helper
                 {
                     Marshal.Copy(ptr, bufferCamera, 0, bufferCamera.Length);
                 }
-                // The bits are unlocked before the bitmap is disposed. The stream is disposed last
-                // because the Bitmap reads from it while it is alive.
+                // The bits are unlocked before the bitmap is disposed. The stream is disposed last,
+                // also after a failure, because the Bitmap reads from it while it is alive.
                 bmpBuffer.UnlockBits(bmpData);
-                bmpBuffer.Dispose();
-                fs.Dispose();
                 time.Stop();
                 return bufferCamera;
 
             }
             catch (Exception)
             {
+                stride = iwI;
                 return new byte[iwI * ihI];
 
             }

@@ -132,6 +132,7 @@ namespace LabelingApp.ViewModel
             ActionLoadClasses = (pathFile) =>
             {
                 ClassSource.Clear();
+                ConfigApp.NumClass = 0;
                 DirectoryInfo directoryInfo = new DirectoryInfo(pathFile);
                 // Set even when the folder has no classes.txt, so its classes are saved with it.
                 ConfigApp.PathClassed = Path.Combine(pathFile, "classes.txt");
@@ -204,6 +205,7 @@ namespace LabelingApp.ViewModel
             }
             var lines = System.IO.File.ReadAllLines(ConfigApp.PathClassed);
             ClassSource.Clear();
+            ConfigApp.NumClass = lines.Length;
             // Colours follow line order: line i gets listClassColor[i % 11].
             for (int i = 0; i < lines.Length; i++)
             {

@@ -94,8 +94,8 @@ namespace LabelingApp.ViewModel
                             {
                                 NameImage = file.Name,
                                 PathImage = file.FullName,
-                                PathLabel = file.FullName.Replace(Path.GetExtension(file.FullName),".txt"),
-                                Overlayshape = ImageVM.FuncGenOverlayShape?.Invoke(file.FullName.Replace(Path.GetExtension(file.FullName), ".txt"))
+                                PathLabel = Path.ChangeExtension(file.FullName, ".txt"),
+                                Overlayshape = ImageVM.FuncGenOverlayShape?.Invoke(Path.ChangeExtension(file.FullName, ".txt"))
                             }
                            ); 
                        

@@ -37,8 +37,9 @@ namespace LabelingApp.ViewModel
         /// blank placeholder and blocks new rectangles.
         /// </summary>
         byte[] bufferTempory ;
-        int imageWidth;
-        int imageHeight;
+        // The placeholder's size until an image loads, so a failed first load falls back to it.
+        int imageWidth = 1280;
+        int imageHeight = 720;
         int stride ;
         /// <summary>
         /// Rendered size of the image control; all label coordinates are normalized against these,
@@ -193,7 +194,11 @@ namespace LabelingApp.ViewModel
                     }
 
                     var ClassInfomation = ClassesVM.FuncGetCurrentClass?.Invoke();
-                    
+                    if (ClassInfomation == null)
+                    {
+                        System.Windows.MessageBox.Show("Please Add Class First !!!", "New Box", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                        return;
+                    }
                     // The shape being edited is committed to the list with the current class index
                     // before a new one replaces it.
                     if (OverlayShapeVM.SelectedShape != null)
@@ -222,6 +227,11 @@ namespace LabelingApp.ViewModel
             );
             ActionSaveLabel = new Action<object>((object obj) => {
                 InforLabel inforLabel = FileVM.FuncGetCurrentLabel?.Invoke();
+                // Nothing to save before an image is opened.
+                if (inforLabel == null)
+                {
+                    return;
+                }
                 StringBuilder stringBuilder = new StringBuilder();
 
                 foreach(var item in inforLabel.Overlayshape)
@@ -244,7 +254,7 @@ namespace LabelingApp.ViewModel
                     stringBuilder.Append(heightRatio.ToString() + "\n");
                 }
                 // The whole file is rewritten, so shapes not in the current label are dropped.
-                System.IO.File.WriteAllText(inforLabel.PathImage.Replace(System.IO.Path.GetExtension(inforLabel.PathImage), ".txt"), stringBuilder.ToString());
+                System.IO.File.WriteAllText(System.IO.Path.ChangeExtension(inforLabel.PathImage, ".txt"), stringBuilder.ToString());
                 
             });
 
@@ -351,11 +361,10 @@ namespace LabelingApp.ViewModel
             foreach (var line in lines)
             {
                 string[] eachLabel = line.Split(' ');
-                // A short line stops reading the rest of the file; GenOverlayShape skips such
-                // lines instead.
+                // A short line is skipped, as GenOverlayShape does, so both lists keep the same order.
                 if (eachLabel.Count() < 5)
                 {
-                    return;
+                    continue;
                 }
                 double centerX = (double.Parse(eachLabel[1])) * widthUI;
                 double centerY = (double.Parse(eachLabel[2])) * heightUI;
