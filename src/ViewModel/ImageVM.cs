@@ -254,7 +254,7 @@ namespace LabelingApp.ViewModel
                     stringBuilder.Append(heightRatio.ToString() + "\n");
                 }
                 // The whole file is rewritten, so shapes not in the current label are dropped.
-                System.IO.File.WriteAllText(System.IO.Path.ChangeExtension(inforLabel.PathImage, ".txt"), stringBuilder.ToString());
+                System.IO.File.WriteAllText(inforLabel.PathLabel, stringBuilder.ToString());
                 
             });
 
