@@ -61,8 +61,8 @@ namespace LabelingApp
 
 
         /// <summary>
-        /// Class colours are chosen by index modulo 11, so the twelfth class reuses Red. Adding
-        /// brushes here also needs the % 11 divisors updated.
+        /// Class colours are chosen by index modulo the number of brushes, so the twelfth class
+        /// reuses Red.
         /// </summary>
         public static List<Brush> listClassColor = new List<Brush>() { Brushes.Red,
             Brushes.LightGreen,

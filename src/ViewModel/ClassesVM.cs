@@ -149,7 +149,7 @@ namespace LabelingApp.ViewModel
                         // their first occurrence. For example, lines A,B,A give the second A index
                         // 0, which is Red.
                         int id = Array.IndexOf(lines, name);
-                        ClassSource.Add(new ClassInfo() { ClassName = name, ClassColor = ConfigApp.listClassColor[id % 11] });
+                        ClassSource.Add(new ClassInfo() { ClassName = name, ClassColor = ConfigApp.listClassColor[id % ConfigApp.listClassColor.Count] });
                     }
 
 
@@ -206,10 +206,10 @@ namespace LabelingApp.ViewModel
             var lines = System.IO.File.ReadAllLines(ConfigApp.PathClassed);
             ClassSource.Clear();
             ConfigApp.NumClass = lines.Length;
-            // Colours follow line order: line i gets listClassColor[i % 11].
+            // Colours follow line order: line i gets the colour at i modulo the colour count.
             for (int i = 0; i < lines.Length; i++)
             {
-                ClassSource.Add(new ClassInfo() { ClassName = lines[i], ClassColor = (ConfigApp.listClassColor[i % 11]) });
+                ClassSource.Add(new ClassInfo() { ClassName = lines[i], ClassColor = ConfigApp.listClassColor[i % ConfigApp.listClassColor.Count] });
             }
         }
         private void AddClass()
@@ -229,7 +229,7 @@ namespace LabelingApp.ViewModel
             ClassInfo classInfo = new ClassInfo()
             {
                 ClassName = Name,
-                ClassColor = ConfigApp.listClassColor[ConfigApp.NumClass % 11],
+                ClassColor = ConfigApp.listClassColor[ConfigApp.NumClass % ConfigApp.listClassColor.Count],
             };
 
             ClassSource.Add(classInfo);

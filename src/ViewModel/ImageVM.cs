@@ -33,8 +33,8 @@ namespace LabelingApp.ViewModel
         public ICommand MouseMoveCommand { get; set; }
         public ICommand PreviewMouseRightButtonDownCmd { get; set; }
         /// <summary>
-        /// Holds the raw pixels of the shown image; a buffer filled entirely with 45 marks the
-        /// blank placeholder and blocks new rectangles.
+        /// Holds the raw pixels of the shown image; a buffer filled entirely with
+        /// ConfigApp.m_backgroundDefault marks the blank placeholder and blocks new rectangles.
         /// </summary>
         byte[] bufferTempory ;
         // The placeholder's size until an image loads, so a failed first load falls back to it.
@@ -118,7 +118,7 @@ namespace LabelingApp.ViewModel
         {
             stride = 1;
             // 921600 = 1280 × 720 one-byte pixels, a uniform grey Gray8 frame.
-            bufferTempory = Enumerable.Repeat((byte)45, 921600).ToArray();
+            bufferTempory = Enumerable.Repeat(ConfigApp.m_backgroundDefault, 921600).ToArray();
             System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => {
                 // The stride is one byte per Gray8 pixel times the 1280-pixel width; the field
                 // named stride keeps 1 and is not used here.
@@ -188,7 +188,7 @@ namespace LabelingApp.ViewModel
 
                 {
                     // No rectangle can be added while only the grey placeholder is shown.
-                    if (bufferTempory.All(x => x == 45))
+                    if (bufferTempory.All(x => x == ConfigApp.m_backgroundDefault))
                     {
                         return;
                     }
@@ -376,7 +376,7 @@ namespace LabelingApp.ViewModel
                     widthRect = (double.Parse(eachLabel[3])) * widthUI,
                     heightRect = (double.Parse(eachLabel[4]))*heightUI,
                     ThicknessShape = 1,
-                    ColorSelectShape = ConfigApp.listClassColor[int.Parse(eachLabel[0])%11],
+                    ColorSelectShape = ConfigApp.listClassColor[int.Parse(eachLabel[0]) % ConfigApp.listClassColor.Count],
 
                 }); ; ;
             }
@@ -411,7 +411,7 @@ namespace LabelingApp.ViewModel
                     widthRect = (double.Parse(eachLabel[3])) * widthUI,
                     heightRect = (double.Parse(eachLabel[4])) * heightUI,
                     ThicknessShape = 1,
-                    ColorSelectShape = ConfigApp.listClassColor[int.Parse(eachLabel[0])%11],
+                    ColorSelectShape = ConfigApp.listClassColor[int.Parse(eachLabel[0]) % ConfigApp.listClassColor.Count],
                     
                 }); ; ;;
                 
