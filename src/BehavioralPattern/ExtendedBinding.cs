@@ -20,7 +20,7 @@ namespace LabelingApp.BehavioralPattern
     );
         public object Source
         {
-            get => (object)GetValue(SourceProperty);
+            get => GetValue(SourceProperty);
             set => SetValue(SourceProperty, value);
         }
 
@@ -38,7 +38,7 @@ namespace LabelingApp.BehavioralPattern
         );
         public object Target
         {
-            get => (object)GetValue(TargetProperty);
+            get => GetValue(TargetProperty);
             set => SetValue(TargetProperty, value);
         }
         protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e)

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -26,8 +25,6 @@ namespace LabelingApp.Helper
             }
             try
             {
-                Stopwatch time = new Stopwatch();
-                time.Start();
                 using FileStream fs = new FileStream(pathImage, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 using Bitmap bmpBuffer = new Bitmap(fs);
                 Rectangle rect = new Rectangle(0, 0, bmpBuffer.Width, bmpBuffer.Height);
@@ -63,7 +60,6 @@ namespace LabelingApp.Helper
                 // The bits are unlocked before the bitmap is disposed. The stream is disposed last,
                 // also after a failure, because the Bitmap reads from it while it is alive.
                 bmpBuffer.UnlockBits(bmpData);
-                time.Stop();
                 return bufferCamera;
 
             }

@@ -79,7 +79,7 @@ namespace LabelingApp.ViewModel
             imagePanelGroup.DockWidth = new GridLength(screenWidth/1.4);
             // Minimum height equals the full screen height, so this column cannot shrink below it.
             imagePanelGroup.DockMinHeight = screenHeight;
-            imagePanelGroup.DockHeight = new GridLength(screenHeight/1);
+            imagePanelGroup.DockHeight = new GridLength(screenHeight);
 
             imagePane = new LayoutDocumentPane();
 
@@ -162,7 +162,7 @@ namespace LabelingApp.ViewModel
             filePaneGroup = new LayoutDocumentPaneGroup();
             filePaneGroup.DockMinWidth = screenWidth / 12;
             filePaneGroup.DockWidth = new GridLength(screenWidth / 12);
-            filePaneGroup.DockMinHeight = screenHeight/1;
+            filePaneGroup.DockMinHeight = screenHeight;
             filePaneGroup.DockHeight = new GridLength(screenHeight);
 
             filePane = new LayoutDocumentPane();

@@ -155,7 +155,6 @@ namespace LabelingApp.ViewModel
                 {
                     int picWidth = imageWidth;
                     int picHeight = imageHeight;
-                    int stride = picWidth;
                     // Display-to-image scale; e.g. a 640-wide control showing a 1280-wide image
                     // gives rateX 0.5, so screen x 100 maps to pixel 200.
                     double rateX = (p as System.Windows.Controls.Image).ActualWidth / picWidth;
@@ -220,7 +219,7 @@ namespace LabelingApp.ViewModel
                         leftRect = 100,
                         ThicknessShape = 10,
                         ColorSelectShape = ClassInfomation.ClassColor,
-                        classID = (int)classIndex,
+                        classID = classIndex,
                     };
                     OverlayShapeVM.VisibleSelectShape = Visibility.Visible;
                 }
@@ -243,8 +242,8 @@ namespace LabelingApp.ViewModel
                     // 0.25 and width 0.25.
                     double centerX = Math.Round(((shape.leftRect + shape.widthRect / 2) / widthUI), 6);
                     double centerY = Math.Round(((shape.topRect + shape.heightRect / 2) / heightUI), 6);
-                    double widthRatio = Math.Round((double)(shape.widthRect / widthUI),6);
-                    double heightRatio = Math.Round((double)(shape.heightRect / heightUI),6);
+                    double widthRatio = Math.Round(shape.widthRect / widthUI, 6);
+                    double heightRatio = Math.Round(shape.heightRect / heightUI, 6);
                     // The numbers use the current culture's format, so a comma-decimal locale
                     // writes values that LoadOldOerlay may misread on another locale.
                     stringBuilder.Append(classIndex.ToString() + " ");
@@ -378,7 +377,7 @@ namespace LabelingApp.ViewModel
                     ThicknessShape = 1,
                     ColorSelectShape = ConfigApp.listClassColor[int.Parse(eachLabel[0]) % ConfigApp.listClassColor.Count],
 
-                }); ; ;
+                });
             }
         }
         #endregion
@@ -413,7 +412,7 @@ namespace LabelingApp.ViewModel
                     ThicknessShape = 1,
                     ColorSelectShape = ConfigApp.listClassColor[int.Parse(eachLabel[0]) % ConfigApp.listClassColor.Count],
                     
-                }); ; ;;
+                });
                 
             }
             return Overlays;

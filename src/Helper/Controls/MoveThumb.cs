@@ -53,7 +53,7 @@ namespace LabelingApp.Helper.Controls
             set
             {
 
-                SetValue(dependencyThicknessShape, (double)value);
+                SetValue(dependencyThicknessShape, value);
                 marginThumb = new Thickness(-value);
                 thickDot = 2 * value;
             }
@@ -96,8 +96,7 @@ namespace LabelingApp.Helper.Controls
         /// </summary>
         private void MoveThumb_DragDelta(object sender, DragDeltaEventArgs e)
         {
-            var thumb = this.DataContext as Control;
-            if (thumb is Control item)
+            if (DataContext is Control item)
             {
                 double left = Canvas.GetLeft(item);
                 double top = Canvas.GetTop(item);
