@@ -11,17 +11,17 @@ namespace LabelingApp.Helper
     public class ImageHelpper
     {
         /// <summary>
-        /// Reads an image into a byte array with no row padding. iwI, ihI and stride return the
-        /// width, the height and the packed row length. If the file is missing or any step fails,
+        /// Reads an image into a byte array with no row padding. stride returns the packed row
+        /// length, width and height the image's size. If the file is missing or any step fails,
         /// it returns a zero one-byte-per-pixel buffer sized from the width and height passed in.
         /// </summary>
-        public static byte[] ImageToBuffer(string pathImage, ref int iwI, ref int ihI, ref int stride)
+        public static byte[] ImageToBuffer(string pathImage, ref int width, ref int height, ref int stride)
         {
             if (!File.Exists(pathImage))
             {
                 MessageBox.Show($"Load Image.\nCan Not load image", "Update Image", MessageBoxButton.OK, MessageBoxImage.Information);
-                stride = iwI;
-                return new byte[iwI * ihI];
+                stride = width;
+                return new byte[width * height];
             }
             try
             {
@@ -36,10 +36,10 @@ namespace LabelingApp.Helper
                 // Bytes per pixel of the locked format; for example 24 bits give 3.
                 int channels = Image.GetPixelFormatSize(lockFormat) / 8;
                 IntPtr ptr = bmpData.Scan0;
-                iwI = bmpBuffer.Width;
-                stride = iwI * channels;
-                ihI = bmpBuffer.Height;
-                byte[] bufferCamera = new byte[stride * ihI];
+                width = bmpBuffer.Width;
+                stride = width * channels;
+                height = bmpBuffer.Height;
+                byte[] buffer = new byte[stride * height];
                 //--> padding size 
                 if (bmpData.Stride - (bmpData.Width * channels) != 0)
                 {
@@ -48,25 +48,25 @@ namespace LabelingApp.Helper
                     int bmpWidth = bmpData.Width;
                     temp = new byte[bmpData.Stride * bmpData.Height];
                     Marshal.Copy(ptr, temp, 0, temp.Length);
-                    Parallel.For(0, ihI, i =>
+                    Parallel.For(0, height, i =>
                     {
-                        Array.Copy(temp, (i * bmpStride), bufferCamera, (i * bmpWidth * channels), (bmpWidth * channels));
+                        Array.Copy(temp, (i * bmpStride), buffer, (i * bmpWidth * channels), (bmpWidth * channels));
                     });
                 }
                 else
                 {
-                    Marshal.Copy(ptr, bufferCamera, 0, bufferCamera.Length);
+                    Marshal.Copy(ptr, buffer, 0, buffer.Length);
                 }
                 // The bits are unlocked before the bitmap is disposed. The stream is disposed last,
                 // also after a failure, because the Bitmap reads from it while it is alive.
                 bmpBuffer.UnlockBits(bmpData);
-                return bufferCamera;
+                return buffer;
 
             }
             catch (Exception)
             {
-                stride = iwI;
-                return new byte[iwI * ihI];
+                stride = width;
+                return new byte[width * height];
 
             }
         }

@@ -37,16 +37,16 @@ namespace LabelingApp.View
             set => SetValue(dependencyThicknessShape, value);
         }
         /// <summary>
-        /// Default outline thickness is 2.0; each change runs OnItemsPropertyChanged.
+        /// Default outline thickness is 2.0; each change runs OnThicknessShapeChanged.
         /// </summary>
         public static readonly DependencyProperty dependencyThicknessShape =
             DependencyProperty.Register(nameof(ThicknessShape), typeof(double), typeof(OverlaySharp),
-            new PropertyMetadata(2.0, new PropertyChangedCallback(OnItemsPropertyChanged)));
+            new PropertyMetadata(2.0, new PropertyChangedCallback(OnThicknessShapeChanged)));
 
         /// <summary>
         /// Called on every ThicknessShape change with the old and new values in e.
         /// </summary>
-        private static void OnItemsPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        private static void OnThicknessShapeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
            
         }

@@ -101,10 +101,10 @@ namespace LabelingApp.ViewModel
             });
             this.SelectionChangedCmd = new RelayCommand<object>((p) => { return true; }, (p) =>
             {
-                var shell = p as ListView;
+                var listView = p as ListView;
                 // Throws if the parameter is not a ListView; a null selection is passed on to
                 // ImageVM as it is.
-                selectedItem = shell.SelectedItem as ClassInfo;
+                selectedItem = listView.SelectedItem as ClassInfo;
                 ImageVM.ActionUpdateClass?.Invoke(selectedItem);
             });
             this.ReloadClassCmd = new RelayCommand<object>((p) => { return true; }, (p) =>

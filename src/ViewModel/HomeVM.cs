@@ -27,13 +27,13 @@ namespace LabelingApp.ViewModel
         LayoutDocument imageDoc;
         LayoutDocumentPaneGroup classPaneGroup;
         LayoutDocumentPane classPane;
-        LayoutDocument classAnchorble;
+        LayoutDocument classDoc;
         LayoutDocumentPaneGroup filePaneGroup;
         LayoutDocumentPane filePane;
-        LayoutDocument fileAnchorble;
+        LayoutDocument fileDoc;
         LayoutDocumentPaneGroup trainingPaneGroup;
         LayoutDocumentPane trainingPane;
-        LayoutDocument trainingAnchorble;
+        LayoutDocument trainingDoc;
         FileView fileView;
         ImageView imageView;
         public ImageVM ImageVM;
@@ -114,7 +114,7 @@ namespace LabelingApp.ViewModel
             classPane = new LayoutDocumentPane();
 
 
-            classAnchorble = new LayoutDocument
+            classDoc = new LayoutDocument
             {
                 CanFloat = false,
                 CanClose = false,
@@ -123,7 +123,7 @@ namespace LabelingApp.ViewModel
             };
 
             classPaneGroup.Children.Add(classPane);
-            classPane.Children.Add(classAnchorble);
+            classPane.Children.Add(classDoc);
 
             return classPaneGroup;
         }
@@ -141,7 +141,7 @@ namespace LabelingApp.ViewModel
             trainingPane = new LayoutDocumentPane();
 
 
-            trainingAnchorble = new LayoutDocument
+            trainingDoc = new LayoutDocument
             {
                 CanClose = false,
                 CanFloat = false,
@@ -150,7 +150,7 @@ namespace LabelingApp.ViewModel
             };
 
             trainingPaneGroup.Children.Add(trainingPane);
-            trainingPane.Children.Add(trainingAnchorble);
+            trainingPane.Children.Add(trainingDoc);
 
             return trainingPaneGroup;
         }
@@ -169,7 +169,7 @@ namespace LabelingApp.ViewModel
 
 
             // The file list can still be moved, unlike the image document.
-            fileAnchorble = new LayoutDocument
+            fileDoc = new LayoutDocument
             {
                 CanFloat = false,
                 CanClose = false,
@@ -178,7 +178,7 @@ namespace LabelingApp.ViewModel
             };
 
             filePaneGroup.Children.Add(filePane);
-            filePane.Children.Add(fileAnchorble);
+            filePane.Children.Add(fileDoc);
 
             return filePaneGroup;
         }

@@ -36,7 +36,7 @@ namespace LabelingApp.ViewModel
         /// Holds the raw pixels of the shown image; a buffer filled entirely with
         /// ConfigApp.m_backgroundDefault marks the blank placeholder and blocks new rectangles.
         /// </summary>
-        byte[] bufferTempory ;
+        byte[] imageBuffer;
         // The placeholder's size until an image loads, so a failed first load falls back to it.
         int imageWidth = 1280;
         int imageHeight = 720;
@@ -118,11 +118,11 @@ namespace LabelingApp.ViewModel
         {
             stride = 1;
             // 921600 = 1280 × 720 one-byte pixels, a uniform grey Gray8 frame.
-            bufferTempory = Enumerable.Repeat(ConfigApp.m_backgroundDefault, 921600).ToArray();
+            imageBuffer = Enumerable.Repeat(ConfigApp.m_backgroundDefault, 921600).ToArray();
             System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => {
                 // The stride is one byte per Gray8 pixel times the 1280-pixel width; the field
                 // named stride keeps 1 and is not used here.
-                btmSource = BitmapSource.Create(1280, 720, dpi, dpi, System.Windows.Media.PixelFormats.Gray8, BitmapPalettes.Gray256, bufferTempory, (System.Windows.Media.PixelFormats.Gray8.BitsPerPixel + 7) / 8 * 1280);
+                btmSource = BitmapSource.Create(1280, 720, dpi, dpi, System.Windows.Media.PixelFormats.Gray8, BitmapPalettes.Gray256, imageBuffer, (System.Windows.Media.PixelFormats.Gray8.BitsPerPixel + 7) / 8 * 1280);
             }));
 
         }
@@ -150,7 +150,7 @@ namespace LabelingApp.ViewModel
                 {
                     return;
                 }
-                System.Windows.Point mouseDownPos = System.Windows.Input.Mouse.GetPosition((p as System.Windows.Controls.Image));
+                System.Windows.Point mousePos = System.Windows.Input.Mouse.GetPosition((p as System.Windows.Controls.Image));
                 if (p is System.Windows.Controls.Image)
                 {
                     int picWidth = imageWidth;
@@ -162,12 +162,12 @@ namespace LabelingApp.ViewModel
 
                     // Points past the right or bottom edge show nothing, so the clamps below never
                     // change the value.
-                    if ((int)(mouseDownPos.X / rateX) >= picWidth || (int)(mouseDownPos.Y / rateY) >= picHeight)
+                    if ((int)(mousePos.X / rateX) >= picWidth || (int)(mousePos.Y / rateY) >= picHeight)
                     {
                         return;
                     }
-                    int roiX = (int)(mouseDownPos.X / rateX) >= picWidth ? picWidth - 1 : (int)(mouseDownPos.X / rateX);
-                    int roiY = (int)(mouseDownPos.Y / rateY) >= picHeight ? picHeight - 1 : (int)(mouseDownPos.Y / rateY);
+                    int roiX = (int)(mousePos.X / rateX) >= picWidth ? picWidth - 1 : (int)(mousePos.X / rateX);
+                    int roiY = (int)(mousePos.Y / rateY) >= picHeight ? picHeight - 1 : (int)(mousePos.Y / rateY);
                     MainVM.ActionShowCordinate?.Invoke(string.Format("X:  {0}",roiX), string.Format("Y:  {0}",roiY));
                 }
 
@@ -187,7 +187,7 @@ namespace LabelingApp.ViewModel
 
                 {
                     // No rectangle can be added while only the grey placeholder is shown.
-                    if (bufferTempory.All(x => x == ConfigApp.m_backgroundDefault))
+                    if (imageBuffer.All(x => x == ConfigApp.m_backgroundDefault))
                     {
                         return;
                     }
@@ -260,7 +260,7 @@ namespace LabelingApp.ViewModel
 
             ActionClickImageItem = new Action<InforLabel>((InforLabel InforLabel) =>
                 {
-                    bufferTempory = ImageHelpper.ImageToBuffer(InforLabel.PathImage, ref imageWidth, ref imageHeight, ref stride);
+                    imageBuffer = ImageHelpper.ImageToBuffer(InforLabel.PathImage, ref imageWidth, ref imageHeight, ref stride);
                     
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
@@ -268,11 +268,11 @@ namespace LabelingApp.ViewModel
                         // palette is only needed by indexed formats.
                         if (stride/imageWidth<=1)
                         {
-                            btmSource = BitmapSource.Create(imageWidth, imageHeight, dpi, dpi, System.Windows.Media.PixelFormats.Gray8, BitmapPalettes.Gray256, bufferTempory, stride);
+                            btmSource = BitmapSource.Create(imageWidth, imageHeight, dpi, dpi, System.Windows.Media.PixelFormats.Gray8, BitmapPalettes.Gray256, imageBuffer, stride);
                         }
                         else
                         {
-                            btmSource = BitmapSource.Create(imageWidth, imageHeight, dpi, dpi, stride / imageWidth == 4 ? System.Windows.Media.PixelFormats.Bgr32 : System.Windows.Media.PixelFormats.Bgr24, BitmapPalettes.Gray256, bufferTempory, stride);
+                            btmSource = BitmapSource.Create(imageWidth, imageHeight, dpi, dpi, stride / imageWidth == 4 ? System.Windows.Media.PixelFormats.Bgr32 : System.Windows.Media.PixelFormats.Bgr24, BitmapPalettes.Gray256, imageBuffer, stride);
                         }
                         
                     }));

@@ -111,11 +111,11 @@ namespace LabelingApp.ViewModel
         /// </summary>
         private void LoadFolder()
         {
-            var openFileDialog = new FolderBrowserDialog();
-            openFileDialog.SelectedPath = "E:\\Traning-Labeling-App\\train";
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            var folderDialog = new FolderBrowserDialog();
+            folderDialog.SelectedPath = "E:\\Traning-Labeling-App\\train";
+            if (folderDialog.ShowDialog() == DialogResult.OK)
             {
-                ConfigApp.folderLabel = openFileDialog.SelectedPath;
+                ConfigApp.folderLabel = folderDialog.SelectedPath;
                 ImageVM.ActionClearView?.Invoke(true);
                 ClassesVM.ActionLoadClasses?.Invoke(ConfigApp.folderLabel);
                 FileVM.ActionLoadFolder?.Invoke(ConfigApp.folderLabel);

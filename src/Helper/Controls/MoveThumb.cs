@@ -22,7 +22,7 @@ namespace LabelingApp.Helper.Controls
             myBinding.Source = this;
             myBinding.Mode = System.Windows.Data.BindingMode.TwoWay;
             myBinding.UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged;
-            System.Windows.Data.BindingOperations.SetBinding(this, dependencyThicknessShape, myBinding);
+            System.Windows.Data.BindingOperations.SetBinding(this, thickThumbProperty, myBinding);
         }
 
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
@@ -49,11 +49,11 @@ namespace LabelingApp.Helper.Controls
 
         public double thickThumb
         {
-            get { return (double)GetValue(dependencyThicknessShape); }
+            get { return (double)GetValue(thickThumbProperty); }
             set
             {
 
-                SetValue(dependencyThicknessShape, value);
+                SetValue(thickThumbProperty, value);
                 marginThumb = new Thickness(-value);
                 thickDot = 2 * value;
             }
@@ -72,7 +72,7 @@ namespace LabelingApp.Helper.Controls
                     break;
             }
         }
-        public static readonly DependencyProperty dependencyThicknessShape =
+        public static readonly DependencyProperty thickThumbProperty =
   DependencyProperty.Register("thickThumb", typeof(double), typeof(MoveThumb), new PropertyMetadata(default(double)));
         private Thickness _marginDot;
 

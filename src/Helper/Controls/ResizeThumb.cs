@@ -15,16 +15,16 @@ namespace LabelingApp.Helper.Controls
         {
             DragDelta += new DragDeltaEventHandler(ResizeThumb_DragDelta);
             // The image size is read once, at construction, and needs at least two values.
-            var _size = ViewModel.ImageVM.FuncGetSizeImage?.Invoke();
-            widthImgUI = _size[0];
-            heightImgUI = _size[1];
+            var size = ViewModel.ImageVM.FuncGetSizeImage?.Invoke();
+            widthImgUI = size[0];
+            heightImgUI = size[1];
         }
 
         private void ResizeThumb_DragDelta(object sender, DragDeltaEventArgs e)
         {
-            var thumb = DataContext as Control;
+            var item = DataContext as Control;
 
-            if (thumb != null)
+            if (item != null)
             {
                 double widthDelta;
                 double heightDelta;
@@ -36,16 +36,16 @@ namespace LabelingApp.Helper.Controls
                             // the top moves by the same amount so the bottom edge stays put. For
                             // example, ActualHeight 50 and MinHeight 10 with a 60 px drag down
                             // shrinks it by only 40.
-                            heightDelta = Math.Min(e.VerticalChange, thumb.ActualHeight - thumb.MinHeight);
-                            Canvas.SetTop(thumb, Canvas.GetTop(thumb) + heightDelta);
-                            thumb.Height = thumb.Height - heightDelta;
+                            heightDelta = Math.Min(e.VerticalChange, item.ActualHeight - item.MinHeight);
+                            Canvas.SetTop(item, Canvas.GetTop(item) + heightDelta);
+                            item.Height = item.Height - heightDelta;
                         }
                         break;
                     case System.Windows.VerticalAlignment.Bottom:
                         {
                             // Negated because dragging the bottom edge down grows the control.
-                            heightDelta = Math.Min(-e.VerticalChange, thumb.ActualHeight - thumb.MinHeight);
-                            thumb.Height = thumb.Height - heightDelta;
+                            heightDelta = Math.Min(-e.VerticalChange, item.ActualHeight - item.MinHeight);
+                            item.Height = item.Height - heightDelta;
                         }
                         break;
                 }
@@ -53,16 +53,16 @@ namespace LabelingApp.Helper.Controls
                 {
                     case System.Windows.HorizontalAlignment.Left:
                         {
-                            widthDelta = Math.Min(e.HorizontalChange, thumb.ActualWidth - thumb.MinWidth);
-                            Canvas.SetLeft(thumb, Canvas.GetLeft(thumb) + widthDelta);
-                            thumb.Width = thumb.Width - widthDelta;
+                            widthDelta = Math.Min(e.HorizontalChange, item.ActualWidth - item.MinWidth);
+                            Canvas.SetLeft(item, Canvas.GetLeft(item) + widthDelta);
+                            item.Width = item.Width - widthDelta;
 
                         }
                         break;
                     case System.Windows.HorizontalAlignment.Right:
                         {
-                            widthDelta = Math.Min(-e.HorizontalChange, thumb.ActualWidth - thumb.MinWidth);
-                            thumb.Width = thumb.Width - widthDelta;
+                            widthDelta = Math.Min(-e.HorizontalChange, item.ActualWidth - item.MinWidth);
+                            item.Width = item.Width - widthDelta;
                         }
                         break;
                 }
